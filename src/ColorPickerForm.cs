@@ -1,0 +1,163 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using System.Runtime.InteropServices;   //  HotKey
+using System.IO;                        //  Stream
+using System.Reflection;
+
+public sealed partial class ColorPickerForm : Form
+{
+    private IContainer components;
+    private Button button1;
+    public Panel mainPanel;
+    private PictureBox PicShrink1;
+    private Button button2;
+    private PictureBox pictureBox2;
+    private Label label1;
+    private Label label2;
+    private Label label3;
+    private Label label4;
+    private NumericUpDown numericUpDown1;
+    private Label label5;
+    private NumericUpDown numericUpDown2;
+    private NumericUpDown numericUpDown3;
+    private Label label6;
+    private Label label7;
+    private PictureBox pictureBox3;
+    private NumericUpDown numericUpDown4;
+    private NumericUpDown numericUpDown5;
+    private NumericUpDown numericUpDown6;
+    private TextBox textBox1;
+    private Panel panel2;
+    private PictureBox pictureBox4;
+    private ListBox listBox1;
+    private PictureBox pictureBox5;
+    private TextBox textBox2;
+    private MainMenu mainMenu1;
+    private MenuItem menuItem1;
+    private MenuItem menuItem2;
+    private MenuItem menuItem3;
+    private MenuItem menuItem4;
+    private MenuItem menuItem5;
+    private MenuItem menuItem6;
+    private MenuItem menuItem7;
+    private MenuItem menuItem8;
+    private MenuItem menuItem9;
+    private MenuItem menuItem10;
+    private MenuItem menuItem11;
+    private MenuItem menuItem12;
+    private MenuItem menuItem13;
+    private MenuItem menuItem14;
+    private MenuItem menuItem15;
+    private MenuItem menuItem16;
+    private MenuItem menuItem17;
+    private MenuItem menuItem18;
+    private MenuItem menuItem19;
+    private Timer timer1;
+    private ToolTip toolTip1;
+    private MenuItem menuItem20;
+    private MenuItem menuItem21;
+    private MenuItem menuItem22;
+    private MenuItem menuItem23;
+    private MenuItem menuItem24;
+    private int counter;
+
+    /// <summary>
+    /// Hotkeys are tied to this window's handle, so they arrive as messages in WndProc below.
+    /// </summary>
+    [DllImport("user32.dll", EntryPoint = "RegisterHotKey")]
+    public static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
+    [DllImport("user32.dll", EntryPoint = "UnregisterHotKey")]
+    public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
+
+    //  初期条件
+    private int widthResizeActiveArea = 5;
+    internal Color defaultColor = Color.FromArgb(255, 255, 255);
+
+    /// <summary>
+    /// Fixed 99 by 99 bitmap with 24-bit RGB, so it has no alpha channel.
+    /// </summary>
+    private Bitmap bitmapXU = new Bitmap(99, 99, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+
+    private Color selectedColor = Color.Empty;
+    private Color onpuColor1 = Color.FromArgb(255, 0, 0);
+    private Color onpuColor2 = Color.FromArgb(255, 0, 0);
+
+    private Color[] colorWindow = new Color[20];
+    private Point mouseMove = new Point(255, 0);
+
+    private bool fGeneraEdgeClick = true;
+    private bool fGeneraCornerClick = true;
+    private bool fGeneraSideClick = true;
+    private bool fGeneraMotionEvent = true;
+
+    //  初期条件と初回起動
+    public ColorPickerForm()
+    {
+        // Controls must exist before initial() and the cursor assignment below use them.
+        InitializeComponent();
+        initial();
+
+        //  カーソルアイコンをリソースから読みだして、PicShrink1に適応
+        Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringResolver.Resolve(297151164));
+        PicShrink1.Cursor = new Cursor(stream);
+        
+        //  起動時・ファイルの関連付け
+        if (Environment.GetCommandLineArgs().Length > 1)
+        {
+            // Only the first argument after the executable path is considered; any further
+            // arguments are ignored.
+            string file = Environment.GetCommandLineArgs()[1];
+            // GetExtension includes the leading dot, and Equals compares case-sensitively, so a
+            // differently cased extension does not open.
+            if (Path.GetExtension(file).Equals(StringResolver.Resolve(297151078)))
+            {
+                openProgram(file);
+            }
+        }
+    }
+
+    private static int[] codeTable = { 0, 49, 48, 46, 45, 47, 44, 45, 43, 40, 44 };
+
+    //  後始末
+    protected override void Dispose(bool disposing)
+    {
+        // components is null when the designer created no container-owned components.
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    //  ホットキー
+    protected override void WndProc(ref Message m)
+    {
+        // 0x0312 is WM_HOTKEY, sent for any hotkey registered to this window's handle.
+        if (m.Msg == 0x0312)
+        {
+            // Both hotkey ids, the type hash code and that value plus one, are released on any
+            // press, so neither fires again until they are registered anew.
+            UnregisterHotKey(this.Handle, this.GetType().GetHashCode());
+            UnregisterHotKey(this.Handle, this.GetType().GetHashCode() + 1);
+
+            // The high word of LParam holds the virtual key code of the pressed hotkey; any key
+            // other than Space takes the else branch.
+            if ((Keys)(((int)m.LParam >> 16) & 0xFFFF) == Keys.Space)
+            {
+                //  スペースを押下
+                openCloseOut(defaultColor);
+            }
+            else
+            {
+                dragDropConso();
+            }
+
+        }
+
+        // Every message, hotkey or not, still reaches the base handler.
+        base.WndProc(ref m);
+    }
+}
