@@ -160,4 +160,96 @@ public sealed partial class ColorPickerForm : Form
         // Every message, hotkey or not, still reaches the base handler.
         base.WndProc(ref m);
     }
+
+    //  初期条件: 拡大表示と既定の色
+    private void initial()
+    {
+        pictureBox2.Image = bitmapXU;
+        openCloseOut(defaultColor);
+    }
+
+    //  ファイルを開く: 1行に1色 (#RRGGBB)、最初の色を現在の色に
+    private void openProgram(string file)
+    {
+        foreach (string line in File.ReadAllLines(file))
+        {
+            if (System.Text.RegularExpressions.Regex.IsMatch(line.Trim(), "^#[0-9A-Fa-f]{6}$"))
+            {
+                listBox1.Items.Add(line.Trim().ToUpperInvariant());
+            }
+        }
+        if (listBox1.Items.Count > 0)
+        {
+            listBox1.SelectedIndex = 0;
+        }
+    }
+
+    //  スポイトを終えて、色を現在の色として表示
+    private void openCloseOut(Color color)
+    {
+        timer1.Stop();
+        numericUpDown1.Value = color.R;
+        numericUpDown2.Value = color.G;
+        numericUpDown3.Value = color.B;
+        // After the values: their events call back here with the colour half set.
+        selectedColor = color;
+        panel2.BackColor = color;
+        textBox1.Text = string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
+    }
+
+    //  ポインタの下の色を取って一覧に加える
+    private void dragDropConso()
+    {
+        timer1_Tick(this, EventArgs.Empty);
+        openCloseOut(bitmapXU.GetPixel(49, 49));
+        listBox1.Items.Add(textBox1.Text);
+    }
+
+    //  スポイト開始: Space と Enter のホットキー
+    private void PicShrink1_MouseDown(object sender, MouseEventArgs e)
+    {
+        RegisterHotKey(this.Handle, this.GetType().GetHashCode(), 0, (int)Keys.Space);
+        RegisterHotKey(this.Handle, this.GetType().GetHashCode() + 1, 0, (int)Keys.Enter);
+        timer1.Start();
+    }
+
+    //  ポインタを中心に 99x99 を写して拡大表示 (画面の外は黒)
+    private void timer1_Tick(object sender, EventArgs e)
+    {
+        Point pointer = Cursor.Position;
+        Rectangle square = Rectangle.Intersect(new Rectangle(pointer.X - 49, pointer.Y - 49, 99, 99), SystemInformation.VirtualScreen);
+        using (Graphics graphics = Graphics.FromImage(bitmapXU))
+        {
+            graphics.Clear(Color.Black);
+            graphics.CopyFromScreen(square.X, square.Y, square.X - pointer.X + 49, square.Y - pointer.Y + 49, square.Size);
+        }
+        pictureBox2.Invalidate();
+    }
+
+    private void numericUpDown_ValueChanged(object sender, EventArgs e)
+    {
+        openCloseOut(Color.FromArgb((int)numericUpDown1.Value, (int)numericUpDown2.Value, (int)numericUpDown3.Value));
+    }
+
+    private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        openCloseOut(ColorTranslator.FromHtml((string)listBox1.SelectedItem));
+    }
+
+    //  見本のウィンドウ
+    private void menuItem2_Click(object sender, EventArgs e)
+    {
+        ComponentForm form = new ComponentForm();
+        form.BackColor = selectedColor;
+        form.Show();
+    }
+
+    //  バージョン情報
+    private void menuItem3_Click(object sender, EventArgs e)
+    {
+        using (DialogForm form = new DialogForm())
+        {
+            form.ShowDialog(this);
+        }
+    }
 }
