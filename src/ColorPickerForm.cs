@@ -173,9 +173,10 @@ public sealed partial class ColorPickerForm : Form
     {
         foreach (string line in File.ReadAllLines(file))
         {
-            if (System.Text.RegularExpressions.Regex.IsMatch(line.Trim(), "^#[0-9A-Fa-f]{6}$"))
+            string colour = line.Trim().ToUpperInvariant();
+            if (System.Text.RegularExpressions.Regex.IsMatch(colour, "^#[0-9A-F]{6}$"))
             {
-                listBox1.Items.Add(line.Trim().ToUpperInvariant());
+                listBox1.Items.Add(colour);
             }
         }
         if (listBox1.Items.Count > 0)
