@@ -101,8 +101,10 @@ public sealed partial class ColorPickerForm : Form
         initial();
 
         //  カーソルアイコンをリソースから読みだして、PicShrink1に適応
-        Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringResolver.Resolve(297151164));
-        PicShrink1.Cursor = new Cursor(stream);
+        using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringResolver.Resolve(297151164)))
+        {
+            PicShrink1.Cursor = new Cursor(stream);
+        }
         
         //  起動時・ファイルの関連付け
         if (Environment.GetCommandLineArgs().Length > 1)
