@@ -9,7 +9,7 @@ public sealed partial class ColorPickerForm
     {
         this.components = new Container();
         this.mainPanel = new Panel();
-        this.PicShrink1 = new PictureBox();
+        this.pictureBox1 = new PictureBox();
         this.panel2 = new Panel();
         this.pictureBox2 = new PictureBox();
         this.label1 = new Label();
@@ -29,11 +29,11 @@ public sealed partial class ColorPickerForm
         this.mainPanel.SuspendLayout();
         this.SuspendLayout();
         //  スポイト
-        this.PicShrink1.BorderStyle = BorderStyle.Fixed3D;
-        this.PicShrink1.Location = new Point(10, 10);
-        this.PicShrink1.Size = new Size(32, 32);
-        this.PicShrink1.MouseDown += new MouseEventHandler(this.PicShrink1_MouseDown);
-        this.toolTip1.SetToolTip(this.PicShrink1, "Press the mouse here and point at a colour: Enter picks it, Space brings back the default");
+        this.pictureBox1.BorderStyle = BorderStyle.Fixed3D;
+        this.pictureBox1.Location = new Point(10, 10);
+        this.pictureBox1.Size = new Size(32, 32);
+        this.pictureBox1.MouseDown += new MouseEventHandler(this.pictureBox1_MouseDown);
+        this.toolTip1.SetToolTip(this.pictureBox1, "Press the mouse here and point at a colour: Enter picks it, Space brings back the default");
         //  現在の色
         this.panel2.BorderStyle = BorderStyle.FixedSingle;
         this.panel2.Location = new Point(52, 10);
@@ -82,7 +82,7 @@ public sealed partial class ColorPickerForm
         this.menuItem3.Text = "&About corante";
         this.menuItem3.Click += new EventHandler(this.menuItem3_Click);
         this.mainPanel.Controls.AddRange(new Control[] {
-            this.PicShrink1, this.panel2, this.pictureBox2, this.label1, this.label2, this.label3,
+            this.pictureBox1, this.panel2, this.pictureBox2, this.label1, this.label2, this.label3,
             this.numericUpDown1, this.numericUpDown2, this.numericUpDown3, this.textBox1, this.listBox1 });
         this.mainPanel.Dock = DockStyle.Fill;
         this.ClientSize = new Size(310, 260);

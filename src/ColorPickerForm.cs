@@ -12,7 +12,7 @@ public sealed partial class ColorPickerForm : Form
     private IContainer components;
     private Button button1;
     public Panel mainPanel;
-    private PictureBox PicShrink1;
+    private PictureBox pictureBox1;
     private Button button2;
     private PictureBox pictureBox2;
     private Label label1;
@@ -100,10 +100,10 @@ public sealed partial class ColorPickerForm : Form
         InitializeComponent();
         initial();
 
-        //  カーソルアイコンをリソースから読みだして、PicShrink1に適応
+        //  カーソルアイコンをリソースから読みだして、pictureBox1に適応
         using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringResolver.Resolve(297151164)))
         {
-            PicShrink1.Cursor = new Cursor(stream);
+            pictureBox1.Cursor = new Cursor(stream);
         }
         
         //  起動時・ファイルの関連付け
@@ -209,7 +209,7 @@ public sealed partial class ColorPickerForm : Form
     }
 
     //  スポイト開始: Space と Enter のホットキー
-    private void PicShrink1_MouseDown(object sender, MouseEventArgs e)
+    private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
     {
         RegisterHotKey(this.Handle, this.GetType().GetHashCode(), 0, (int)Keys.Space);
         RegisterHotKey(this.Handle, this.GetType().GetHashCode() + 1, 0, (int)Keys.Enter);

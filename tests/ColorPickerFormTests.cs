@@ -67,7 +67,7 @@ public class ColorPickerFormTests
     [Test]
     public void StartsWithDropperCursorAndDefaultColourAndFollowsRgb()
     {
-        Assert.AreNotEqual(Cursors.Default, Get<PictureBox>("PicShrink1").Cursor);
+        Assert.AreNotEqual(Cursors.Default, Get<PictureBox>("pictureBox1").Cursor);
         Assert.AreEqual("#FFFFFF", Current);
         Get<NumericUpDown>("numericUpDown1").Value = 0x12;
         Get<NumericUpDown>("numericUpDown2").Value = 0x34;
@@ -100,7 +100,7 @@ public class ColorPickerFormTests
             target.Bounds = new Rectangle(500, 400, 200, 200);
             target.Show();
             Cursor.Position = new Point(600, 500);
-            typeof(Control).GetMethod("OnMouseDown", Private).Invoke(Get<PictureBox>("PicShrink1"),
+            typeof(Control).GetMethod("OnMouseDown", Private).Invoke(Get<PictureBox>("pictureBox1"),
                 new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             Assert.IsTrue(Get<System.Windows.Forms.Timer>("timer1").Enabled);
             Settle();
