@@ -116,7 +116,7 @@ public sealed partial class ColorPickerForm : Form
             // differently cased extension does not open.
             if (Path.GetExtension(file).Equals(StringResolver.Resolve(297151078)))
             {
-                openProgram(file);
+                openFile(file);
             }
         }
     }
@@ -150,11 +150,11 @@ public sealed partial class ColorPickerForm : Form
             if ((Keys)(((int)m.LParam >> 16) & 0xFFFF) == Keys.Space)
             {
                 //  スペースを押下
-                openCloseOut(defaultColor);
+                showColor(defaultColor);
             }
             else
             {
-                dragDropConso();
+                pickColor();
             }
 
         }
@@ -167,11 +167,11 @@ public sealed partial class ColorPickerForm : Form
     private void initial()
     {
         pictureBox2.Image = bitmapXU;
-        openCloseOut(defaultColor);
+        showColor(defaultColor);
     }
 
     //  ファイルを開く: 1行に1色 (#RRGGBB)、最初の色を現在の色に
-    private void openProgram(string file)
+    private void openFile(string file)
     {
         foreach (string line in File.ReadAllLines(file))
         {
@@ -188,7 +188,7 @@ public sealed partial class ColorPickerForm : Form
     }
 
     //  スポイトを終えて、色を現在の色として表示
-    private void openCloseOut(Color color)
+    private void showColor(Color color)
     {
         timer1.Stop();
         numericUpDown1.Value = color.R;
@@ -201,10 +201,10 @@ public sealed partial class ColorPickerForm : Form
     }
 
     //  ポインタの下の色を取って一覧に加える
-    private void dragDropConso()
+    private void pickColor()
     {
         timer1_Tick(this, EventArgs.Empty);
-        openCloseOut(bitmapXU.GetPixel(49, 49));
+        showColor(bitmapXU.GetPixel(49, 49));
         listBox1.Items.Add(textBox1.Text);
     }
 
@@ -231,12 +231,12 @@ public sealed partial class ColorPickerForm : Form
 
     private void numericUpDown_ValueChanged(object sender, EventArgs e)
     {
-        openCloseOut(Color.FromArgb((int)numericUpDown1.Value, (int)numericUpDown2.Value, (int)numericUpDown3.Value));
+        showColor(Color.FromArgb((int)numericUpDown1.Value, (int)numericUpDown2.Value, (int)numericUpDown3.Value));
     }
 
     private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        openCloseOut(ColorTranslator.FromHtml((string)listBox1.SelectedItem));
+        showColor(ColorTranslator.FromHtml((string)listBox1.SelectedItem));
     }
 
     //  見本のウィンドウ

@@ -81,7 +81,7 @@ public class ColorPickerFormTests
     {
         string file = Path.GetTempFileName();
         File.WriteAllLines(file, new[] { "#FF0000", "", "not a colour", "#00ff00" });
-        Call("openProgram", file);
+        Call("openFile", file);
         File.Delete(file);
         ListBox list = Get<ListBox>("listBox1");
         CollectionAssert.AreEqual(new[] { "#FF0000", "#00FF00" }, list.Items);
