@@ -79,7 +79,7 @@ public sealed partial class ColorPickerForm : Form
     /// <summary>
     /// Fixed 99 by 99 bitmap with 24-bit RGB, so it has no alpha channel.
     /// </summary>
-    private Bitmap bitmapXU = new Bitmap(99, 99, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+    private Bitmap bitmapZoom = new Bitmap(99, 99, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
     private Color selectedColor = Color.Empty;
     private Color onpuColor1 = Color.FromArgb(255, 0, 0);
@@ -166,7 +166,7 @@ public sealed partial class ColorPickerForm : Form
     //  初期条件: 拡大表示と既定の色
     private void initial()
     {
-        pictureBox2.Image = bitmapXU;
+        pictureBox2.Image = bitmapZoom;
         showColor(defaultColor);
     }
 
@@ -204,7 +204,7 @@ public sealed partial class ColorPickerForm : Form
     private void pickColor()
     {
         timer1_Tick(this, EventArgs.Empty);
-        showColor(bitmapXU.GetPixel(49, 49));
+        showColor(bitmapZoom.GetPixel(49, 49));
         listBox1.Items.Add(textBox1.Text);
     }
 
@@ -221,7 +221,7 @@ public sealed partial class ColorPickerForm : Form
     {
         Point pointer = Cursor.Position;
         Rectangle square = Rectangle.Intersect(new Rectangle(pointer.X - 49, pointer.Y - 49, 99, 99), SystemInformation.VirtualScreen);
-        using (Graphics graphics = Graphics.FromImage(bitmapXU))
+        using (Graphics graphics = Graphics.FromImage(bitmapZoom))
         {
             graphics.Clear(Color.Black);
             graphics.CopyFromScreen(square.X, square.Y, square.X - pointer.X + 49, square.Y - pointer.Y + 49, square.Size);
