@@ -1,17 +1,17 @@
 static class StreamCipher
 {
     /// <summary>
-    /// Decrypts in place and returns the same array; q must hold at least three bytes.
+    /// Decrypts in place and returns the same array; key must hold at least three bytes.
     /// </summary>
-    public static byte[] Decrypt(byte[] q, byte[] data)
+    public static byte[] Decrypt(byte[] key, byte[] data)
     {
-        byte a3 = q[1];
+        byte keyByte = key[1];
 
         int length = data.Length;
         // The starting chain byte depends on the data length, so equal bytes decrypt differently
         // in records of different lengths.
-        byte hck = (byte)((length + 11) ^ (a3 + 7));
-        uint k = (q[0] | ((uint)q[2] << 8)) + ((uint)hck << 3);
+        byte chain = (byte)((length + 11) ^ (keyByte + 7));
+        uint k = (key[0] | ((uint)key[2] << 8)) + ((uint)chain << 3);
         ushort r = 0;
         for (int j = 0; j < length; j++)
         {
@@ -23,13 +23,13 @@ static class StreamCipher
                 r = (ushort)(k >> 16);
             }
 
-            byte rb = (byte)r;
+            byte streamByte = (byte)r;
             r >>= 8;
-            byte at = data[j];
-            data[j] = (byte)(at ^ a3 ^ ((hck + 3) & 0xFF) ^ rb);
+            byte encrypted = data[j];
+            data[j] = (byte)(encrypted ^ keyByte ^ ((chain + 3) & 0xFF) ^ streamByte);
             // Chaining on the previous encrypted byte means every byte depends on the one before
             // it, so decryption must run in order.
-            hck = at;
+            chain = encrypted;
         }
         return data;
     }
