@@ -43,7 +43,7 @@ static class StringResolver
     /// <summary>
     /// Set once every string has been read and the reader released.
     /// </summary>
-    static bool polluted;
+    static bool allCached;
 
     /// <summary>
     /// Get a string resource.
@@ -55,7 +55,7 @@ static class StringResolver
     {
         // Once everything is cached the reader is gone, so lookups skip the lock; an index that
         // was never cached returns null.
-        if (polluted)
+        if (allCached)
         {
             string value;
             cache.TryGetValue(index, out value);
@@ -85,9 +85,7 @@ static class StringResolver
                 else
                     resourceKey = reader.ReadBytes(length);
 
-                var ref3 = a;
-
-                var name = ref3.GetName();
+                var name = a.GetName();
 
 
                 publicKeyToken = name.GetPublicKeyToken();
@@ -134,11 +132,11 @@ static class StringResolver
                 for (int i = 0; i < realLength; i++)
                 {
                     // Only eight token bytes are cycled through, since i & 7 stays within 0 to 7.
-                    var obfuscate = publicKeyToken[i & 7];
+                    var mask = publicKeyToken[i & 7];
                     // This rotates the byte left by three bits; for example, 0x81 becomes 0x0C
                     // after the cast to byte.
-                    obfuscate = (byte)((obfuscate << 3) + (obfuscate >> 5));
-                    buffer[i] ^= obfuscate;
+                    mask = (byte)((mask << 3) + (mask >> 5));
+                    buffer[i] ^= mask;
                 }
 
             // One-byte characters are widened directly; otherwise the bytes are decoded as UTF-16
@@ -168,7 +166,7 @@ static class StringResolver
                 reader = null;
                 publicKeyToken = null;
                 resourceKey = null;
-                polluted = true;
+                allCached = true;
             }
 
             return value;
